@@ -74,9 +74,7 @@ public class AnimalController : SingleBehaviour<AnimalController>
     public AnimalObjectInstance SpawnAnimal(Vector2 position, AnimalGameObject animal, AnimalPopulationInstance popInst, BioSphere bioSphere, Vector3 EmitPos)
     {
 
-        // The limit is tested before adding, so the register can reach MaxGlobalAnimalPopulation +
-        // 1 animals.
-        if (animalRegister.Count > MaxGlobalAnimalPopulation)
+        if (animalRegister.Count >= MaxGlobalAnimalPopulation)
         {
             return null;
         }
@@ -108,9 +106,7 @@ public class AnimalController : SingleBehaviour<AnimalController>
             animalRegister.Add(aoi.PtrKey, aoi);
             popInst.OnSpawn();
 
-            // This throws if there are no subscribers, since the event is invoked without a null
-            // check.
-            OnAnimalSpawned(ago.AnimalCategory);
+            if (OnAnimalSpawned != null) OnAnimalSpawned(ago.AnimalCategory);
             return aoi;
         }
 
@@ -121,6 +117,15 @@ public class AnimalController : SingleBehaviour<AnimalController>
 
     public void Update()
     {
+        // Animals older than HungerTime leave.
+        foreach (AnimalObjectInstance animal in new List<AnimalObjectInstance>(animalRegister.Values))
+        {
+            if (Time.time - animal.SpawnTime > HungerTime)
+            {
+                RemoveAnimal(animal);
+            }
+        }
+
         //Only compute in zoomview
         if (natureController.ViewMode == NatureViewMode.ZoomView)
         {
@@ -176,9 +181,7 @@ public class AnimalController : SingleBehaviour<AnimalController>
         foreach (AnimalGameObject ago in candidateAnimals)
         {
             newLoops.Add(ago);
-            // The count is tested after adding, so up to MaxAmbientLoops + 1 of the nearest
-            // animals are kept.
-            if (++soundCount > MaxAmbientLoops)
+            if (++soundCount >= MaxAmbientLoops)
             {
                 break;
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using UnityEngine;
+using CalnoBex.Leaf;
 
 /// <summary>
 /// BioSphere holds pouplations (the veritble, animals), subFoilages (trees, bushes, stumps and such natural objects) and foods.

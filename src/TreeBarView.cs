@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
-using CalnoBex.Util;
 
 /// <summary>
 /// Five tree buttons that fold open and shut by rotating around their pivots; state is Idle only

@@ -1,0 +1,8 @@
+public enum AnimalCategory
+{
+	Fox,
+	Hare,
+	Deer,
+	Squirrel,
+	Bear
+}

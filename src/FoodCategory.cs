@@ -1,0 +1,8 @@
+public enum FoodCategory
+{
+	BlueBerry,
+	RedBerry,
+	Acorn,
+	Mushroom,
+	Fish
+}

@@ -1,0 +1,5 @@
+public enum NatureViewMode
+{
+	OverView,
+	ZoomView
+}

@@ -1,0 +1,6 @@
+public enum STTouchState
+{
+	Press,
+	Move,
+	Release
+}

@@ -1,0 +1,11 @@
+namespace CalnoBex.Leaf
+{
+	public enum TreeCategory
+	{
+		Spruce,
+		Birch,
+		Pine,
+		Alder,
+		Oak
+	}
+}
