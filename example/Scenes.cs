@@ -120,10 +120,10 @@ public static class Scenes
 	static void BuildHomeScreen(GuiController gui)
 	{
 		gui.playButton = MakeButton<PlayButton>("PlayButton", null, new Vector3(0, 99, 0), 2);
-		Make("Sunrays", null, new Vector3(0, 102.5f, 1), 3).AddComponent<Rotate>().Velocity = 20;
 
 		LogoController logo = new GameObject("Logo").AddComponent<LogoController>();
 		logo.LogoTelvelix = Make("MakerLogo", null, new Vector3(-1.2f, 103, 0), 1.5f).transform;
+		logo.LogoTelvelix.gameObject.AddComponent<Rotate>().Velocity = 20;
 		logo.LogoNature = Make("LogoNature", null, new Vector3(1.2f, 103, 0), 1.5f).transform;
 		logo.FadeInCurve = logo.FadeOutCurve = Linear();
 		GameObject bird = Make("Bird", null, new Vector3(2.5f, 103.5f, -0.1f), 0.6f);
@@ -276,7 +276,7 @@ public static class Scenes
 		new GameObject("NatureController").AddComponent<NatureController>();
 		new GameObject("SubFoilageController").AddComponent<SubFoilageController>();
 		AnimalController animals = new GameObject("AnimalController").AddComponent<AnimalController>();
-		animals.AnimalAmbientSoundRadius = 20;
+		animals.AnimalAmbientSoundRadius = 40;
 		animals.TrailPrefab = Prefab("Trail");
 		animals.TrailPrefab.AddComponent<Renderer>();
 

@@ -15,8 +15,9 @@ public class NatureController : SingleBehaviour<NatureController>
 
 	[HideInInspector]
 	public NatureViewMode ViewMode;
+	// TreeVersion starts at 1: a new BioSphere has seen version 0, so its first evaluation measures the trees.
 	[HideInInspector]
-	public int GroundVersion, TreeVersion;
+	public int GroundVersion, TreeVersion = 1;
 
 	static NatureLib.CollisionConfig treeConfig = new NatureLib.CollisionConfig { mask = CollisionMask.Tree | CollisionMask.TreeStem };
 

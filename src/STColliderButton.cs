@@ -73,7 +73,7 @@ public class STColliderButton : MonoBehaviour
 	void Follow(STTouch t)
 	{
 		float distance;
-		if (t.Owner != this)
+		if (t.Owner != (object)this)
 		{
 			touch = null;
 		}
@@ -95,7 +95,7 @@ public class STColliderButton : MonoBehaviour
 	/// </summary>
 	public void ReleaseTouch()
 	{
-		if (touch != null && touch.Owner == this)
+		if (touch != null && touch.Owner == (object)this)
 		{
 			touch.Owner = null;
 		}
