@@ -10,14 +10,8 @@ namespace UnityEngine
     {
         static bool down, up, pendingDown, pendingUp;
         static KeyCode? keyUp, pendingKeyUp;
-        internal static bool held;
 
         public static Vector3 mousePosition { get; internal set; }
-
-        public static bool GetMouseButton(int button)
-        {
-            return button == 0 && (held || down);
-        }
 
         public static bool GetMouseButtonDown(int button)
         {
@@ -37,12 +31,11 @@ namespace UnityEngine
         internal static void Press(Vector3 position)
         {
             mousePosition = position;
-            held = pendingDown = true;
+            pendingDown = true;
         }
 
         internal static void Release()
         {
-            held = false;
             pendingUp = true;
         }
 

@@ -25,13 +25,6 @@ namespace UnityEngine
         {
             floats[id] = value;
         }
-
-        public float GetFloat(int id)
-        {
-            float value;
-            floats.TryGetValue(id, out value);
-            return value;
-        }
     }
 
     public class Shader : Object
