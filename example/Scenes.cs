@@ -309,6 +309,7 @@ public static class Scenes
 		SubFoilageHabitat meadow = Asset<SubFoilageHabitat>("Meadow");
 		meadow.MidPercent = 0.5f;
 		meadow.EmptyPercent = 0.6f;
+		meadow.MaxSubFoilagePerBioSphere = 4;
 		meadow.Objects = new[] { Foilage("Grass", false) };
 		meadow.Plates = new[] { Foilage("FlowerPlate", false) };
 		meadow.Plates[0].Radius = 1.2f;
