@@ -9,7 +9,6 @@ public class ParticleEffect<T> : SingleBehaviour<T> where T : MonoBehaviour
 	/// Height above the ground the caller adds to the point.
 	/// </summary>
 	public float OffsetY;
-	public int EmitCount = 1;
 
 	ParticleSystem particles;
 
@@ -23,6 +22,6 @@ public class ParticleEffect<T> : SingleBehaviour<T> where T : MonoBehaviour
 	public void Fire(Vector3 pos)
 	{
 		transform.position = pos;
-		particles.Emit(EmitCount);
+		particles.Emit(1);
 	}
 }
