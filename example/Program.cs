@@ -27,20 +27,33 @@ public static class Program
 	public static void Command(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		Vector2 point;
 		switch (words.Length == 0 ? "" : words[0])
 		{
 			case "tap":
-				Player.Press(Point(words));
+				if (!Point(words, out point))
+				{
+					break;
+				}
+				Player.Press(point);
 				Player.Step();
 				Player.Release();
 				Player.Step();
 				break;
 			case "press":
-				Player.Press(Point(words));
+				if (!Point(words, out point))
+				{
+					break;
+				}
+				Player.Press(point);
 				Player.Step();
 				break;
 			case "move":
-				Player.Move(Point(words));
+				if (!Point(words, out point))
+				{
+					break;
+				}
+				Player.Move(point);
 				Player.Step();
 				break;
 			case "release":
@@ -65,20 +78,26 @@ public static class Program
 		}
 	}
 
-	static Vector2 Point(string[] words)
+	/// <summary>
+	/// The point of X Y or of NAME; false, after saying so, when NAME is not on screen.
+	/// </summary>
+	static bool Point(string[] words, out Vector2 point)
 	{
+		point = Vector2.zero;
 		if (words.Length > 2)
 		{
-			return new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
+			point = new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
+			return true;
 		}
 		GameObject go = GameObject.Find(words[1]);
 		Camera camera = go == null ? null : ShownBy(go.transform.position);
 		if (camera == null)
 		{
 			Console.WriteLine("not on screen: " + words[1]);
-			return new Vector2(-1, -1);
+			return false;
 		}
-		return camera.WorldToScreenPoint(go.transform.position);
+		point = camera.WorldToScreenPoint(go.transform.position);
+		return true;
 	}
 
 	/// <summary>

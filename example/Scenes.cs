@@ -73,6 +73,7 @@ public static class Scenes
 	{
 		Camera guiCamera = Make("GuiCamera", null, new Vector3(0, 100, -10), 1, false).AddComponent<Camera>();
 		guiCamera.depth = 10;
+		guiCamera.nearClipPlane = 9.5f;
 		GameObject overview = Make("OverviewCamera", null, new Vector3(32, 50, 32), 1, false);
 		overview.transform.rotation = Quaternion.Euler(90, 0, 0);
 		overview.AddComponent<Camera>().orthographicSize = 24;
@@ -245,6 +246,7 @@ public static class Scenes
 		preview.Preview = Make("Preview", preview.transform, Vector3.zero, 1).transform;
 		preview.Background = MakeButton<Button>("Background", preview.transform, new Vector3(0, 0, 1), 1);
 		preview.Background.GetComponent<STColliderButton>().enabled = false;
+		preview.Background.GetComponent<BoxCollider>().size = new Vector3(1, 1, 0);
 		preview.BackgroundFadeInCurve = preview.BackgroundFadeOutCurve = Linear();
 
 		CameraRotation rotation = new GameObject("CameraRotation").AddComponent<CameraRotation>();
@@ -322,6 +324,7 @@ public static class Scenes
 		forest.Foods = new[] { foods[(int)FoodCategory.Mushroom], foods[(int)FoodCategory.Acorn] };
 		SubFoilageHabitat shore = Asset<SubFoilageHabitat>("Shore");
 		shore.WaterPercent = 0.2f;
+		shore.Objects = new[] { Foilage("Reed", false) };
 		shore.Foods = new[] { foods[(int)FoodCategory.Fish] };
 
 		AnimalPopulation hares = Asset<AnimalPopulation>("Hares");

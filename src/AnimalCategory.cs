@@ -1,8 +1,5 @@
 public enum AnimalCategory
 {
-	Fox,
 	Hare,
-	Deer,
-	Squirrel,
-	Bear
+	Deer
 }

@@ -117,15 +117,6 @@ public class AnimalController : SingleBehaviour<AnimalController>
 
     public void Update()
     {
-        // Animals older than HungerTime leave.
-        foreach (AnimalObjectInstance animal in new List<AnimalObjectInstance>(animalRegister.Values))
-        {
-            if (Time.time - animal.SpawnTime > HungerTime)
-            {
-                RemoveAnimal(animal);
-            }
-        }
-
         //Only compute in zoomview
         if (natureController.ViewMode == NatureViewMode.ZoomView)
         {

@@ -11,8 +11,6 @@ public class AnimalTrail : MonoBehaviour
 	public static void MakeTrails(Vector3 from, Vector3 to, float scale)
 	{
 		GameObject prefab = SingleBehaviour<AnimalController>.Instance.TrailPrefab;
-		if (prefab == null)
-			return;
 		GameObject go = Instantiate(prefab, from, Quaternion.identity) as GameObject;
 		go.transform.localScale = go.transform.localScale * scale;
 		AnimalTrail trail = go.AddComponent<AnimalTrail>();

@@ -32,7 +32,10 @@ public class FoodGameObject : MonoBehaviour
 
 	public void KillMe()
 	{
-		BioSphere?.RemoveFood(this);
+		if (BioSphere != null)
+		{
+			BioSphere.RemoveFood(this);
+		}
 		Destroy(gameObject);
 	}
 }

@@ -19,6 +19,15 @@ public static class NatureLib
 		public int mask;
 	}
 
+	/// <summary>
+	/// A grid point and its distance d from a circle's centre.
+	/// </summary>
+	class Cell
+	{
+		public int x, z;
+		public float d;
+	}
+
 	public static IntPtr[] CollisionRegister = new IntPtr[128];
 
 	static float[,] heights;
@@ -62,7 +71,7 @@ public static class NatureLib
 	/// </summary>
 	public static void RaiseGround(Vector2 pos, float radius, float amount)
 	{
-		foreach ((int x, int z, float d) c in Cells(pos, radius))
+		foreach (Cell c in Cells(pos, radius))
 			heights[c.x, c.z] += amount * (1 - c.d / radius);
 	}
 
@@ -72,7 +81,7 @@ public static class NatureLib
 	public static void GetGroundStatistics(Vector2 pos, float radius, out int left, out int mid, out int right)
 	{
 		left = mid = right = 0;
-		foreach ((int x, int z, float d) c in Cells(pos, radius))
+		foreach (Cell c in Cells(pos, radius))
 		{
 			float h = heights[c.x, c.z];
 			if (h < water)
@@ -84,7 +93,7 @@ public static class NatureLib
 		}
 	}
 
-	static IEnumerable<(int x, int z, float d)> Cells(Vector2 pos, float radius)
+	static IEnumerable<Cell> Cells(Vector2 pos, float radius)
 	{
 		int n = heights.GetLength(0) - 1;
 		int x1 = Math.Min(n, (int)((pos.x + radius) / cell) + 1), z1 = Math.Min(n, (int)((pos.y + radius) / cell) + 1);
@@ -93,7 +102,7 @@ public static class NatureLib
 			{
 				float d = (new Vector2(x * cell, z * cell) - pos).magnitude;
 				if (d < radius)
-					yield return (x, z, d);
+					yield return new Cell { x = x, z = z, d = d };
 			}
 	}
 

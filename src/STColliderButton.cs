@@ -67,7 +67,7 @@ public class STColliderButton : MonoBehaviour
 	bool Inside(Vector2 position, out float distance)
 	{
 		distance = 0;
-		return collider != null && MainCamera != null && collider.bounds.IntersectRay(MainCamera.ScreenPointToRay(position), out distance);
+		return MainCamera != null && collider.bounds.IntersectRay(MainCamera.ScreenPointToRay(position), out distance);
 	}
 
 	void Follow(STTouch t)

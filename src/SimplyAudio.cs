@@ -14,7 +14,7 @@ public class SimplyAudio : SingleBehaviour<SimplyAudio>
 
 	public void PlayEffect(SAEffect effect)
 	{
-		if (effect != null && effect.Clip != null)
+		if (effect != null)
 		{
 			source.PlayOneShot(effect.Clip);
 		}

@@ -41,6 +41,11 @@ public sealed class Game : IDisposable
 		return output.ToString().Substring(start);
 	}
 
+	public static int Particles<T>() where T : MonoBehaviour
+	{
+		return SingleBehaviour<T>.Instance.GetComponent<ParticleSystem>().particleCount;
+	}
+
 	public string Output
 	{
 		get { return output.ToString(); }

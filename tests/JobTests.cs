@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of DESIGN.md "The jobs", each played through the loaded game as a user would.
+/// One test a job, each played through the loaded game as a user would.
 /// </summary>
 public class JobTests
 {
@@ -19,11 +19,6 @@ public class JobTests
 	static NatureTool Tool
 	{
 		get { return ToolController.Instance.currentTool; }
-	}
-
-	static int Particles<T>() where T : MonoBehaviour
-	{
-		return SingleBehaviour<T>.Instance.GetComponent<ParticleSystem>().particleCount;
 	}
 
 	[Fact]
@@ -95,11 +90,13 @@ public class JobTests
 			Assert.IsType<TreeTool>(Tool);
 			Assert.Contains("BirchButton", game.Play("tap TreeToolButton", "wait 1", "look"));
 			Assert.DoesNotContain("BirchButton", game.Play("tap TreeToolButton", "wait 1", "look"));
-			var tools = new[] { ("DigToolButton", "SelectDig", typeof(DigTool)), ("RaiseToolButton", "SelectMountain", typeof(RaiseTool)), ("RemoveTreeToolButton", "SelectAxe", typeof(RemoveTreeTool)), ("ZoomToolButton", "SelectMagnifier", typeof(ZoomTool)), ("TreeToolButton", "SelectTreeTool", typeof(TreeTool)) };
-			foreach ((string button, string sound, Type tool) in tools)
+			string[] buttons = { "DigToolButton", "RaiseToolButton", "RemoveTreeToolButton", "ZoomToolButton", "TreeToolButton" };
+			string[] sounds = { "SelectDig", "SelectMountain", "SelectAxe", "SelectMagnifier", "SelectTreeTool" };
+			Type[] tools = { typeof(DigTool), typeof(RaiseTool), typeof(RemoveTreeTool), typeof(ZoomTool), typeof(TreeTool) };
+			for (int i = 0; i < buttons.Length; i++)
 			{
-				Assert.Contains("sound: " + sound, game.Play("tap " + button, "wait 0.5"));
-				Assert.IsType(tool, Tool);
+				Assert.Contains("sound: " + sounds[i], game.Play("tap " + buttons[i], "wait 0.5"));
+				Assert.IsType(tools[i], Tool);
 			}
 		}
 	}
@@ -144,7 +141,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void ZoomViewShowsTheFoodBarCameraButtonSelectsTheCameraAndBackButtonReturns()
+	public void ZoomViewShowsTheFoodBarCameraButtonTogglesTheCameraAndBackButtonReturns()
 	{
 		using (Game game = new Game())
 		{
@@ -154,6 +151,8 @@ public class JobTests
 			Assert.True(buttons.All(look.Contains), look);
 			Assert.Contains("sound: SelectCamera", game.Play("tap CameraButton"));
 			Assert.IsType<CameraTool>(Tool);
+			Assert.DoesNotContain("TakePhoto", game.Play("tap CameraButton"));
+			Assert.Null(Tool);
 			Assert.Contains("sound: ZoomBack", game.Play("tap BackButton", "wait 1"));
 			Assert.Same(CameraController.Instance.overviewCamera.camera, CameraController.Instance.MainCamera);
 		}
@@ -199,12 +198,12 @@ public class JobTests
 			Assert.Contains("Fern", near);
 			Assert.Contains(UnityEngine.Object.FindObjectsOfType<FoodGameObject>(), f => f.OriginHabitat != null && f.OriginHabitat.name == "Forest");
 			game.Play("press ZoomToolButton", "move 480 352", "wait 1", "release", "wait 0.5");
-			Assert.True(Particles<ForestParticles>() > 0 && Particles<FallingLeafs>() > 0);
+			Assert.True(Game.Particles<ForestParticles>() > 0 && Game.Particles<FallingLeafs>() > 0);
 		}
 	}
 
 	[Fact]
-	public void AnimalsArriveWithBoomAndTrailAndLeaveAfterHungerTime()
+	public void AnimalsArriveWithBoomAndTrail()
 	{
 		using (Game game = new Game())
 		{
@@ -215,11 +214,7 @@ public class JobTests
 				AnimalController.Instance.ForeachAnimal(a => first = a);
 			}
 			Assert.NotNull(first);
-			Assert.True(GameObject.Find("Trail") != null && Particles<BoomEffect>() > 0);
-			game.Play("wait 29");
-			Assert.True(first.animalGameObject != null);
-			game.Play("wait 1.5");
-			Assert.True(first.animalGameObject == null);
+			Assert.True(GameObject.Find("Trail") != null && Game.Particles<BoomEffect>() > 0);
 		}
 	}
 

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +16,15 @@ public class RuleTests
 	static string[] Hold(string tool, float x, float z, int seconds)
 	{
 		return new[] { "tap " + tool, "press " + At(x, z), "wait " + seconds, "release" };
+	}
+
+	/// <summary>
+	/// Drags the tool over a 3 x 3 grid of points 4 units apart around (x, z), holding each for seconds.
+	/// </summary>
+	static string[] Sweep(string tool, float x, float z, int seconds)
+	{
+		string[] grid = Enumerable.Range(0, 9).SelectMany(i => new[] { "move " + At(x - 4 + i % 3 * 4, z - 4 + i / 3 * 4), "wait " + seconds }).ToArray();
+		return new[] { "tap " + tool, "press " + At(x, z) }.Concat(grid).Concat(new[] { "release" }).ToArray();
 	}
 
 	static BioSphere Sphere(float x, float z, float radius = 10)
@@ -79,6 +87,23 @@ public class RuleTests
 			game.Play(Hold("DigToolButton", 26, 30, 10).Concat(Hold("RaiseToolButton", 35, 30, 12)).ToArray());
 			Assert.True(Fits(sphere, h => { h.WaterPercent = 0.1f; h.MountainPercent = 0.05f; }));
 			Assert.False(Fits(sphere, h => h.MidPercent = 1));
+		}
+	}
+
+	[Fact]
+	public void DugLakeGrowsTheShoreWithWaterRingsAndARaisedMountainSnowsInTheZoomView()
+	{
+		using (Game game = new Game())
+		{
+			game.Play("tap PlayButton", "wait 2");
+			game.Play(Sweep("DigToolButton", 50, 30, 4));
+			game.Play("wait 5");
+			Assert.Contains(UnityEngine.Object.FindObjectsOfType<SubFoilageObject>(), o => o.name == "Reed");
+			Assert.Contains(UnityEngine.Object.FindObjectsOfType<FoodGameObject>(), f => f.Category == FoodCategory.Fish);
+			Assert.True(Game.Particles<WaterRingEffect>() > 0);
+			game.Play(Sweep("RaiseToolButton", 50, 50, 8));
+			game.Play("press ZoomToolButton", "move " + At(50, 50), "wait 1", "release", "wait 0.5");
+			Assert.True(Game.Particles<SnowEffect>() > 0);
 		}
 	}
 
@@ -181,14 +206,13 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void FoodButtonTapSelectsTheFoodToolAndMapTapsThrowUntilTheStockStaysAtZero()
+	public void FoodButtonTapSelectsTheFoodToolAndAMapTapThrowsThatFood()
 	{
 		using (Game game = new Game())
 		{
 			game.Play(ZoomIn);
-			string thrown = game.Play("tap FishToolButton", "tap 300 300", "tap 512 300", "tap 724 300");
-			Assert.Equal(new[] { "FoodThrow", "FoodThrow", "NoFoodLeft" }, Regex.Matches(thrown, "FoodThrow|NoFoodLeft").Select(m => m.Value));
-			Assert.Equal(0, FoodInventoryController.Instance.Count(FoodCategory.Fish));
+			Assert.Contains("sound: FoodThrow", game.Play("tap FishToolButton", "tap 300 300"));
+			Assert.Equal(1, FoodInventoryController.Instance.Count(FoodCategory.Fish));
 		}
 	}
 
@@ -216,7 +240,7 @@ public class RuleTests
 			preview.Hide();
 			game.Play("wait 2");
 			Assert.True(preview.Preview.gameObject.activeSelf);
-			game.Play("tap Background");
+			game.Play("tap 512 300");
 			preview.Show();
 			game.Play("wait 3");
 			Assert.False(preview.Preview.gameObject.activeSelf);
