@@ -31,15 +31,6 @@ public static class Program
 		switch (words.Length == 0 ? "" : words[0])
 		{
 			case "tap":
-				if (!Point(words, out point))
-				{
-					break;
-				}
-				Player.Press(point);
-				Player.Step();
-				Player.Release();
-				Player.Step();
-				break;
 			case "press":
 				if (!Point(words, out point))
 				{
@@ -47,6 +38,10 @@ public static class Program
 				}
 				Player.Press(point);
 				Player.Step();
+				if (words[0] == "tap")
+				{
+					Command("release");
+				}
 				break;
 			case "move":
 				if (!Point(words, out point))
