@@ -246,7 +246,8 @@ public class BioSphere
                                 subFoilageInstances.Add(sfi);
 
                             // spawn contents
-                            for (int i = 0; i < UnityEngine.Random.Range(2, 6); i++)
+                            int contents = UnityEngine.Random.Range(2, 6);
+                            for (int i = 0; i < contents; i++)
                             {
                                 SubFoilageObject content = sfh.GetRandomObject();
                                 if (content.DontAllowPlates)

@@ -109,6 +109,7 @@ public class GuiController : SingleBehaviour<GuiController> {
         if (treeBar != null) {
             treeBar.Hide();
         }
+        currentToolBar = null;
     }
 
     public void HideTreeBar() {
@@ -192,6 +193,7 @@ public class GuiController : SingleBehaviour<GuiController> {
 
     internal void HideHomeScreen() {
         homeScreen = false;
+        StopAllCoroutines();
 
         playButton.Hide();
         playButton.TouchButton.OnSTColliderButtonRelease -= OnPlayButton;

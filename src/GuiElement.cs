@@ -43,6 +43,7 @@ public class GuiElement : GuiAlignment {
 
 	public virtual void Update() {
 		if (!started) {
+			started = true;
 			LatestStart();
 		}
 		// direction is ±1 by default, so the clamp stops the slide at either end instead of

@@ -31,6 +31,7 @@ public class HomeButton : Button {
     /// Disable also stops presses while the button slides away.
     /// </summary>
     public void Hide() {
+        StopAllCoroutines();
         guiElem.Hide();
         Disable();
     }

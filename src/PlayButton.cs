@@ -46,6 +46,7 @@ public class PlayButton : Button
 	
 	public void Hide()
 	{
+		StopAllCoroutines();
 		alpha = 1;
 		rend.enabled = true;
 		this.animationDone = false;

@@ -22,6 +22,7 @@ public class TreeBarView  : ToolBarView
 	const int HIDE = 1;
 	const int SHOW = -1;
 	State state = State.Outro;
+	int rotations;
 	
 	public void Awake()
 	{
@@ -79,6 +80,7 @@ public class TreeBarView  : ToolBarView
 	
 	public IEnumerator RotateButton(Transform tree, Vector3 localPivot, Vector3 localAxis, float rotateAmount, float rotateTime, TreeButton removeIcon = null)
 	{
+		rotations++;
 		float step = 0;
 		// A rotateTime of 0 makes rate infinite, so the first step passes 1 and the whole turn
 		// happens in one frame.
@@ -128,7 +130,7 @@ public class TreeBarView  : ToolBarView
 			tree.RotateAround(pivot, axis, rotateAmount * (1f-lastStep));
 		}
 		
-		if (state == State.Intro)
+		if (--rotations == 0 && state == State.Intro)
 		{
 			state = State.Idle;
 		}

@@ -55,6 +55,8 @@ public class JobTests
 			string[] buttons = { "ZoomToolButton", "RaiseToolButton", "DigToolButton", "TreeToolButton", "RemoveTreeToolButton", "HomeButton" };
 			Assert.True(buttons.All(look.Contains), look);
 			Assert.DoesNotContain("PlayButton", look);
+			Player.LoadLevel("Loader");
+			Assert.DoesNotContain("quit", game.Play("wait 1", TapPlay, "wait 3", "back"));
 		}
 	}
 
@@ -106,7 +108,9 @@ public class JobTests
 	{
 		using (Game game = new Game())
 		{
-			string look = game.Play(TapPlay, "wait 2", "tap TreeToolButton", "wait 1", "tap BirchButton", "wait 1", "look");
+			game.Play(TapPlay, "wait 2", "tap TreeToolButton", "wait 0.3", "tap BirchButton", "wait 1");
+			Assert.Equal(TreeCategory.Spruce, ((TreeTool)Tool).SelectedBrush);
+			string look = game.Play("tap BirchButton", "wait 1", "look");
 			Assert.Equal(TreeCategory.Birch, ((TreeTool)Tool).SelectedBrush);
 			Assert.Contains("BirchIcon 635 61", look);
 			Assert.DoesNotContain("SpruceIcon 635 61", look);
