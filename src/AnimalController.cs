@@ -193,7 +193,7 @@ public class AnimalController : SingleBehaviour<AnimalController>
     {
         // Flying animals collide only with animals; ground animals also collide with tree stems
         // and solid subfoilage.
-        return flying ? CollisionMask.Animal : (int)CollisionMask.TreeStem | CollisionMask.Animal | CollisionMask.SolidSubFoilage;
+        return flying ? CollisionMask.Animal : CollisionMask.TreeStem | CollisionMask.Animal | CollisionMask.SolidSubFoilage;
     }
 
     public bool TestCollision(Vector2 position, float radius, bool flying = false)

@@ -100,9 +100,9 @@ public class BioSphere
             int left, mid, right;
             NatureLib.GetGroundStatistics(Position, Radius, out left, out mid, out right);
             float total = left + mid + right;
-            waterP = (float)left / total;
-            midP = (float)mid / total;
-            mountainP = (float)right / total;
+            waterP = left / total;
+            midP = mid / total;
+            mountainP = right / total;
             lastGroundVersion = nc.GroundVersion;
         }
 
