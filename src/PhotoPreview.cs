@@ -98,9 +98,8 @@ public class PhotoPreview : SingleBehaviour<PhotoPreview>
 	
 	bool BackgroundFadeInUpdate(float progress)
 	{
-		float value = progress;
 		Color bgColor = Background.renderer.material.color;
-		bgColor.a = MaxBackgroundAlpha * value;
+		bgColor.a = MaxBackgroundAlpha * progress;
 		Background.renderer.material.color = bgColor;
 		return true;
 	}
@@ -110,9 +109,8 @@ public class PhotoPreview : SingleBehaviour<PhotoPreview>
 		// Returning false at progress 1 ends the tween, so the alpha set by the last update stays
 		// on the background.
 		if (progress == 1) return false;
-		float value = progress;
 		Color bgColor = Background.renderer.material.color;
-		bgColor.a = MaxBackgroundAlpha * value;
+		bgColor.a = MaxBackgroundAlpha * progress;
 		Background.renderer.material.color = bgColor;
 		return true;
 	}
