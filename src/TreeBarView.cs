@@ -38,7 +38,7 @@ public class TreeBarView  : ToolBarView
 	{
 		base.LateStart();
 		// Starts folded: the hide rotation is applied with zero time.
-		Rotate(1, 0);
+		Rotate(HIDE, 0);
 	}
 	
 	public override void Show (bool reversed = false)
