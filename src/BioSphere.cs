@@ -396,7 +396,7 @@ public class BioSphere
     /// radius and that plus the habitat's hug distance. If there are no trees, Vector2.zero means
     /// failure; if the chosen entry is not a tree, a point in the sphere is used instead.
     /// </summary>
-    private Vector2 GetFoilagePos(float r, float Radius, bool TreeHugger, float scale, SubFoilageHabitat hab)
+    private Vector2 GetFoilagePos(float r, float objectRadius, bool TreeHugger, float scale, SubFoilageHabitat hab)
     {
         if (TreeHugger)
         {
@@ -405,7 +405,7 @@ public class BioSphere
                 // Outside Evaluate, the tree query uses the object's radius instead of the
                 // sphere's radius, so it refreshes the shared tree register with that smaller
                 // search.
-                treeCount = NatureLib.TestAllCollisionsMasked(Position, Radius, CollisionMask.Tree);
+                treeCount = NatureLib.TestAllCollisionsMasked(Position, objectRadius, CollisionMask.Tree);
                 NatureLib.GetCollisionRegister(ref treeRegister);
             }
             if (treeCount == 0)
@@ -414,7 +414,7 @@ public class BioSphere
             TreeObjectInstance t = CollisionRefObject.GetByPtr(treeRegister[UnityEngine.Random.Range(0, treeCount)]) as TreeObjectInstance;
             if (t != null)
             {
-                float tr = t.MasterObject.StemRadius + Radius * scale; // Subfoilage*cale
+                float tr = t.MasterObject.StemRadius + objectRadius * scale; // Subfoilage*cale
                 return t.CollisionPosition + Vec2.RandomRangeDonut(tr + hab.TreeHugeDistance, tr);
             }
         }

@@ -66,7 +66,7 @@ public class ToolBarView : GuiElement
 		}
 		
 		base.Hide();
-		float buttonAppearanceTotalTime = guiController.buttonsDisappearanceDuration * buttons.Count;
+		float buttonDisappearanceTotalTime = guiController.buttonsDisappearanceDuration * buttons.Count;
 		AnimationCurve buttonAnimationCurve = guiController.buttonsDisappearanceCurve;
 		float buttonOutroDuration = guiController.buttonOutroDuration;
 		
@@ -75,7 +75,7 @@ public class ToolBarView : GuiElement
 		{
 			button.Disable();
 			// Delays are taken from the curve in reverse order, starting at 1 - i/n.
-			button.view.Hide(buttonAnimationCurve.Evaluate(1-i / buttons.Count) * buttonAppearanceTotalTime + buttonOutroDuration);
+			button.view.Hide(buttonAnimationCurve.Evaluate(1-i / buttons.Count) * buttonDisappearanceTotalTime + buttonOutroDuration);
 			i++;
 		}
 	}
